@@ -1,0 +1,28 @@
+using UnityEngine;
+using System;
+
+public class Signinto : MonoBehaviour
+{
+    public static Signinto signinto;
+    public static int localTimeYear;//  记录的时间  
+    public static int localTimeDay;//  记录的时间  
+    // Use this for initialization
+    void Awake()
+    {
+        // Captured once when the component awakes; the values are not refreshed if the game runs
+        // past midnight.
+        localTimeYear = int.Parse(System.DateTime.Now.Year.ToString());
+        localTimeDay = int.Parse(System.DateTime.Now.DayOfYear.ToString());
+    }
+    void Start()
+    {
+        
+    }
+
+  
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}
