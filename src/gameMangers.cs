@@ -77,7 +77,7 @@ public class gameMangers : MonoBehaviour {
 		rd = GameObject.FindGameObjectWithTag ("Player").GetComponent<Rigidbody> ();
 
 		//语言切换
-		if (PlayerPrefs.GetInt ("language", 1) == 1) {
+		if (PlayerPrefs.GetInt ("language") == 0) {
 			SingleTonMono<LanguageManager>.Instance.loadLanguage ("Chinese");
 			continueText.fontSize = 40;
 		} else {
@@ -115,7 +115,7 @@ public class gameMangers : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-		if (PlayerPrefs.GetInt ("language", 1) == 1) {
+		if (PlayerPrefs.GetInt ("language") == 0) {
 			goldText.text = "金币:" + PlayerPrefs.GetFloat ("gold").ToString ();
 		} else {
 			goldText.text = "gold:" + PlayerPrefs.GetFloat ("gold").ToString ();
@@ -132,7 +132,7 @@ public class gameMangers : MonoBehaviour {
 			lackMusicPlayed = true;
 			LackMusic.GetComponent<AudioSource> ().Play ();
 		}
-		if (PlayerPrefs.GetInt ("language", 1) == 1) {
+		if (PlayerPrefs.GetInt ("language") == 0) {
 			ScreenText.text = "飞行距离:" + score;
 		} else {
 			ScreenText.text = "score:" + score;

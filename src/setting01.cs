@@ -145,8 +145,7 @@ public class setting01 : MonoBehaviour
 
 	public void Chinese ()
 	{
-		// In this method 0 is stored for "Chinese", while gameMangers loads Chinese when the value
-		// is 1. The broadcast reloads the texts only when the value actually changes.
+		// The broadcast reloads the texts only when the value actually changes.
 		if (PlayerPrefs.GetInt ("language")!=0) {
 
 
