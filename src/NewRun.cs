@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 using DG.Tweening;//DOTween动画系统的命名空间
-public class NewRun : MonoBehaviour {
+public class NewRun : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IPointerExitHandler {
     //是否按下跑步键
     bool isDown;
     //按下时间
@@ -44,8 +44,6 @@ public class NewRun : MonoBehaviour {
     public void OnPointerDown(PointerEventData eventData)
     {
         print("465");
-        // These handlers only fire from the event system if an interface is declared; here they
-        // are plain public methods.
         isDown = true;
         lastIsDownTime = Time.time;
     }
