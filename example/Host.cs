@@ -27,7 +27,6 @@ public static class Host
 		string[] words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length < 2)
 			return;
-		GameObject target = GameObject.Find (words[1]);
 		switch (words[0]) {
 		case "wait":
 			Engine.Run (float.Parse (words[1], CultureInfo.InvariantCulture));
@@ -36,6 +35,7 @@ public static class Host
 			Input.keys.Add (Enum.Parse<KeyCode> (words[1]));
 			return;
 		}
+		GameObject target = GameObject.Find (words[1]);
 		if (target == null)
 			Console.WriteLine (words[1] + " is not shown");
 		else if (words[0] == "down")

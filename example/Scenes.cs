@@ -57,7 +57,7 @@ public static class Scenes
 		return g;
 	}
 
-	static AudioSource Sound (string name, Transform parent = null) => Obj (name, parent).AddComponent<AudioSource> ();
+	static AudioSource Sound (string name) => Obj (name).AddComponent<AudioSource> ();
 
 	public static void MainScene ()
 	{
