@@ -73,7 +73,7 @@ public class setting01 : MonoBehaviour
 
 						}
 
-				bgmPlayer.GetComponent<AudioSource>().volume	=PlayerPrefs.GetFloat("BGMValue");
+				bgmPlayer.GetComponent<AudioSource>().volume	=PlayerPrefs.GetFloat("BGMValue", 1);
 				}
 			
 			

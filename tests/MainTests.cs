@@ -389,6 +389,7 @@ public class MainTests : Play
 		Host.Do ("click SettingPanel ChangeMusicVolume");
 		Assert.Equal (0.3f, PlayerPrefs.GetFloat ("MusicValue"));
 		Assert.Equal (0.3f, Find ("flyMusic").GetComponent<AudioSource> ().volume);
+		Assert.Equal (1f, Find ("BGMPlayer").GetComponent<AudioSource> ().volume);
 		settings.BGMSlider.value = 0.6f;
 		Host.Do ("click SettingPanel ChangeBGMVolume");
 		Assert.Equal (0.6f, PlayerPrefs.GetFloat ("BGMValue"));
