@@ -45,6 +45,8 @@ public class bird : MonoBehaviour {
 	public backgroundFollow background;  //背景脚本
 	public RectTransform[] black;		//黑边
 	private bool explosions=true;
+	private Coroutine sizeRoutine;		//正在进行的大小变化
+	private Coroutine dashRoutine;		//正在进行的冲刺
 
 	void Awake () {
 		_instance = this;
@@ -215,19 +217,19 @@ public class bird : MonoBehaviour {
 			//大小变化的炸弹 
 			if(i<0.25f)
 			{
-				// StopCoroutine given a new enumerator does not stop an earlier SizeChange run.
-				// Overlapping runs can reset scale and invincibility at unexpected times.
-				StopCoroutine (SizeChange (0));
-				StartCoroutine (SizeChange (0));
+				// An earlier SizeChange run is stopped, so it cannot reset scale and invincibility
+				// in the middle of the new one.
+				if (sizeRoutine != null) StopCoroutine (sizeRoutine);
+				sizeRoutine = StartCoroutine (SizeChange (0));
 			}else if(0.25<=i&&i<0.5){
-				StopCoroutine (SizeChange (1));
-				StartCoroutine (SizeChange (1));
+				if (sizeRoutine != null) StopCoroutine (sizeRoutine);
+				sizeRoutine = StartCoroutine (SizeChange (1));
 			}else if(0.5<=i&&i<0.75){
 				bomb ();
 			}else if(0.75<=i){
-				StopCoroutine (WaitAndPrint (3));
+				if (dashRoutine != null) StopCoroutine (dashRoutine);
 				// Clearing run before WhosYourDaddy lets the dash restart. The earlier
-				// WaitAndPrint is not stopped, so its timers still fire.
+				// WaitAndPrint is stopped, so its timers cannot end the new dash early.
 				run = false;
 				WhosYourDaddy ();
 			
@@ -315,7 +317,7 @@ public class bird : MonoBehaviour {
 		GetComponent<Rigidbody> ().useGravity = false;
 		GetComponent<Rigidbody> ().velocity = new Vector3 (8, 0, 0);
 		GetComponent<Animator> ().SetBool ("wudi", true);
-		StartCoroutine(WaitAndPrint(3));
+		dashRoutine = StartCoroutine(WaitAndPrint(3));
 
 	}
 	IEnumerator WaitAndPrint(float  waitTime)

@@ -146,7 +146,7 @@ namespace UnityEngine
 			return c;
 		}
 
-		public void StopCoroutine (IEnumerator routine) => Engine.coroutines.RemoveAll (c => c.routine == routine);
+		public void StopCoroutine (Coroutine routine) => Engine.coroutines.Remove (routine);
 
 		public void Invoke (string methodName, float time) => InvokeRepeating (methodName, time, 0);
 
