@@ -11,8 +11,8 @@ public class Signinto : MonoBehaviour
     {
         // Captured once when the component awakes; the values are not refreshed if the game runs
         // past midnight.
-        localTimeYear = int.Parse(System.DateTime.Now.Year.ToString());
-        localTimeDay = int.Parse(System.DateTime.Now.DayOfYear.ToString());
+        localTimeYear = DateTime.Now.Year;
+        localTimeDay = DateTime.Now.DayOfYear;
     }
     void Start()
     {

@@ -54,7 +54,7 @@ public class bird : MonoBehaviour {
 		transform.position = new Vector3 (-38.5f, 1.78f, -1);
 		// The plane flies in from x = -38.5 to x = -8 over 4.2 s, and only then does getLife
 		// switch the game to playing. Distance is measured from x = -8.
-		Tweener t = transform.DOMove (new Vector3 (-8, 1.79f, -1), 4.2f).OnComplete(getLife);
+		transform.DOMove (new Vector3 (-8, 1.79f, -1), 4.2f).OnComplete(getLife);
 
 		// Runs 0.4 s before the fly-in ends, so the black bars slide away just before control is
 		// handed over.
@@ -168,8 +168,8 @@ public class bird : MonoBehaviour {
 	}
 	void Mask()
 	{
-		Tweener black1 = black [0].DOLocalMove (new Vector3 (0, 594, 0), 0.8f);
-		Tweener black2 = black [1].DOLocalMove (new Vector3 (0, -594, 0), 0.8f);
+		black [0].DOLocalMove (new Vector3 (0, 594, 0), 0.8f);
+		black [1].DOLocalMove (new Vector3 (0, -594, 0), 0.8f);
 	}
 	public void getLife()
 	{

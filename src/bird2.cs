@@ -20,9 +20,7 @@ public class bird2 : MonoBehaviour
 	}
 	
 	void Update () {
-        if (pause)
-        { }
-        else
+        if (!pause)
         {
             timer += Time.deltaTime;
             // Runs at 10 fps; subtracting the interval keeps the leftover time, so frames stay
@@ -41,7 +39,6 @@ public class bird2 : MonoBehaviour
     {
         pause = true;
         Click2.gameObject.SetActive(true);
-        pause = true;
         JumpText2.gameObject.SetActive(true);
     }
     public void Jump2()

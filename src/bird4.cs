@@ -71,9 +71,8 @@ public class bird4 : MonoBehaviour
     public void load()
     {
         GameObject.Find("Main Camera").GetComponent<AudioSource>().Play();
-        int i = 2;
         // Saved before the load so scene 01 can read it.
-        PlayerPrefs.SetInt("ii", i);
+        PlayerPrefs.SetInt("ii", 2);
         SceneManager.LoadScene("01");
     }
 }

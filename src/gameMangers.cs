@@ -103,10 +103,10 @@ public class gameMangers : MonoBehaviour {
 		audios = FindObjectsOfType<AudioSource> ();
 
 		foreach (var a in audios) {
-			a.GetComponent<AudioSource> ().volume = PlayerPrefs.GetFloat ("MusicValue", 1);
+			a.volume = PlayerPrefs.GetFloat ("MusicValue", 1);
 			BGMPlayer.GetComponent<AudioSource> ().volume = PlayerPrefs.GetFloat ("BGMValue", 1);
 
-			a.GetComponent<AudioSource> ().mute = PlayerPrefs.GetInt ("pause") == 1 ? true : false;
+			a.mute = PlayerPrefs.GetInt ("pause") == 1;
 
 		}
 	}

@@ -5,8 +5,6 @@ public class pipeUpOrDown : MonoBehaviour {
     public AudioClip hit;
   
 	void OnCollisionEnter (Collision other) {
-        //获取响声组件
-        AudioSource audio = GetComponent<AudioSource>();
         // Only contact with the Player ends the round; the clip plays at the pipe position.
         if (other.gameObject.tag == "Player")
         {

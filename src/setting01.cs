@@ -33,9 +33,9 @@ public class setting01 : MonoBehaviour
 			// from bgmPlayer.
 			if (allSources.Length > 0) {
 					foreach (var a in allSources) {
-							a.GetComponent<AudioSource> ().volume = PlayerPrefs.GetFloat ("MusicValue", 1);
+							a.volume = PlayerPrefs.GetFloat ("MusicValue", 1);
 						
-						a.GetComponent<AudioSource> ().mute = PlayerPrefs.GetInt ("pause") == 1 ? true : false;
+						a.mute = PlayerPrefs.GetInt ("pause") == 1;
 
 					}
 			}
@@ -58,8 +58,6 @@ public class setting01 : MonoBehaviour
 		{
 			
 			
-				float Temp = PlayerPrefs.GetFloat ("MusicValue", 1);
-				
 				// The slider value is stored first, and the sources then read it back. bgmPlayer
 				// is refreshed only when allSources is not empty.
 				PlayerPrefs.SetFloat ("MusicValue", MusicSlider.value);
@@ -69,7 +67,7 @@ public class setting01 : MonoBehaviour
 			if (allSources.Length > 0) {
 					foreach (var a in allSources) {
 							
-					a.GetComponent<AudioSource>().volume=PlayerPrefs.GetFloat("MusicValue");
+					a.volume=PlayerPrefs.GetFloat("MusicValue");
 
 						}
 
@@ -82,8 +80,6 @@ public class setting01 : MonoBehaviour
 	public void ChangeBGMVolume ()
 	{
 		
-		
-		float Temp = PlayerPrefs.GetFloat ("BGMValue", 1);
 		
 		PlayerPrefs.SetFloat ("BGMValue", BGMSlider.value);
 		
