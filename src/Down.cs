@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Down : MonoBehaviour {
     //手势角度
-    float angel;
+    float angle;
     private Vector3 pos;
     private Vector3 currentLocalScale;
     //获得火山的数据脚本

@@ -10,7 +10,7 @@ public class JumpButton : MonoBehaviour, IPointerDownHandler {
 		if (gameMangers._instance.GameState == gameMangers.GAMESTATE_PLAYING && gameMangers._instance.GetOilVolume () > 0) {
 			Rigidbody rd = bird._instance.GetComponent<Rigidbody> ();
 			rd.velocity = new Vector3 (rd.velocity.x, 5, rd.velocity.z);
-			gameMangers._instance.ChangeOilVolue (10);
+			gameMangers._instance.ChangeOilVolume (10);
 		}
 	}
 }

@@ -25,7 +25,7 @@ public class RunButton : MonoBehaviour, IPointerDownHandler, IPointerUpHandler {
 			RunButtonDown = true;
 			rd.useGravity = false;
 			rd.velocity = new Vector3 (8, 0, 0);
-			gameMangers._instance.ChangeOilVolue (8 * Time.deltaTime);
+			gameMangers._instance.ChangeOilVolume (8 * Time.deltaTime);
 		} else if (RunButtonDown) {
 			RunButtonDown = false;
 			rd.velocity = new Vector3 (2, rd.velocity.y, 0);

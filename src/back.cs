@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 public class back : MonoBehaviour {
     public GameObject player;
-    public static int frintEnd=0;
+    public static int firstEnd=0;
     GameObject playerEmpty;
     public static back _instance;
 	// Use this for initialization
@@ -53,7 +53,7 @@ public class back : MonoBehaviour {
     }
     public void Continue()
     {
-        frintEnd=1;
+        firstEnd=1;
         var a = player.transform.position;
         // Puts the player back at height 1.78 while keeping its x, so the run resumes where it
         // crashed.
@@ -63,7 +63,7 @@ public class back : MonoBehaviour {
         StartCoroutine(WaitAndPrint(3));
 		// Gravity stays off for only 0.5 seconds, while invincibility lasts 3 seconds.
 		StartCoroutine(Wait(0.5f));
-        gameMangers._instance.ChangeOilVolue(-30);
+        gameMangers._instance.ChangeOilVolume(-30);
         gameMangers._instance.GameState=gameMangers.GAMESTATE_PLAYING;
         gameMangers._instance.ContinueImage.gameObject.SetActive(false);
     }

@@ -14,7 +14,7 @@ public class bird : MonoBehaviour {
 	[HideInInspector]
 	public bool run;
 	private float times=0;		//吃油计时
-	private float bomTime=0;		//扔炸弹计时
+	private float bombTime=0;		//扔炸弹计时
 	private float oilValue;
 	[HideInInspector]
 	public bool change;				//吃到颠倒药丸
@@ -27,7 +27,7 @@ public class bird : MonoBehaviour {
 	public Image TishImage;
 	private BoxCollider box;		//角色碰撞体
 	private GameObject playerEmpty; //角色空子物体
-	private int fristEnd = 0;			//是否是续命后的游戏
+	private int firstEnd = 0;			//是否是续命后的游戏
 	private AudioSource explosion;
 	private int birdType;			//角色类型
 
@@ -100,12 +100,12 @@ public class bird : MonoBehaviour {
 			break;
 
 		}
-		fristEnd = 0;
+		firstEnd = 0;
 		// This reads the starting oil value into a local copy. Later changes go through
 		// gameMangers and are not reflected here.
 		oilValue = gameMangers._instance.GetOilVolume ();
 		times = 0;
-		bomTime = 0;
+		bombTime = 0;
 	}
 	void Update () {
 		// The A key turns on invincibility and nothing here turns it off again. Only the end of
@@ -125,7 +125,7 @@ public class bird : MonoBehaviour {
 			times += Time.deltaTime;
 
 			//扔炸弹计时
-			bomTime += Time.deltaTime;
+			bombTime += Time.deltaTime;
 
 			// Every 10 s an oil pickup spawns 14 to 20 units ahead of the plane, at a height
 			// between 0 and 6.
@@ -135,9 +135,9 @@ public class bird : MonoBehaviour {
 				Instantiate (oilPrefab, new Vector3 (UnityEngine.Random.Range (h+14, h+20), UnityEngine.Random.Range (0, 6), 0), Quaternion.identity);
 			}
 			//14秒扔炸弹
-			if (bomTime >14 )
+			if (bombTime >14 )
 			{
-				bomTime = 0;
+				bombTime = 0;
 				float temp = transform.position.x;
 				Instantiate (bombPrefab, new Vector3 (UnityEngine.Random.Range (temp+14, temp+20), UnityEngine.Random.Range (0, 6), 0), Quaternion.identity);
 			}
@@ -188,7 +188,7 @@ public class bird : MonoBehaviour {
 	void OnTriggerEnter(Collider other)
 	{
 		if (other.tag == "Oil") {
-			gameMangers._instance.ChangeOilVolue (-50);
+			gameMangers._instance.ChangeOilVolume (-50);
 			Destroy (other.gameObject);
 
 		} else if (other.tag == "change") {
@@ -200,9 +200,9 @@ public class bird : MonoBehaviour {
 		
 
 		} else if (other.tag == "border") {
-			// back.frintEnd decides whether a continue is still available. It is a different field
-			// from the local fristEnd.
-			if (back.frintEnd == 0) {
+			// back.firstEnd decides whether a continue is still available. It is a different field
+			// from the local firstEnd.
+			if (back.firstEnd == 0) {
 				gameMangers._instance.GameState = gameMangers.GAMESTATE_ISPCONTINUE;
 			} else {
 				gameMangers._instance.GameState = gameMangers.GAMESTATE_END;
@@ -243,7 +243,7 @@ public class bird : MonoBehaviour {
 				Destroy (other.gameObject);
 
 
-				if (back.frintEnd == 0) {
+				if (back.firstEnd == 0) {
 					gameMangers._instance.GameState = gameMangers.GAMESTATE_ISPCONTINUE;
 				} else {
 					gameMangers._instance.GameState = gameMangers.GAMESTATE_END;
@@ -251,7 +251,7 @@ public class bird : MonoBehaviour {
 
 			} else if (other.tag == "wall") {
 			
-				if (back.frintEnd == 0) {
+				if (back.firstEnd == 0) {
 					gameMangers._instance.GameState = gameMangers.GAMESTATE_ISPCONTINUE;
 				} else {
 					gameMangers._instance.GameState = gameMangers.GAMESTATE_END;
@@ -291,8 +291,8 @@ public class bird : MonoBehaviour {
 	//调用此函数来告诉场景这个是续命游戏
 	public void Change()
 	{
-		fristEnd = 1;
-		Debug.Log (fristEnd);
+		firstEnd = 1;
+		Debug.Log (firstEnd);
 	}
 	public void berakSoundPlay()
 	{

@@ -40,7 +40,7 @@ public class gameMangers : MonoBehaviour {
 	public GameObject ContinueImage;
 
 	//续命判断
-	private bool fristdead;
+	private bool firstDead;
 
 	public float fristScore;
 
@@ -72,7 +72,7 @@ public class gameMangers : MonoBehaviour {
 		bird = GameObject.FindGameObjectWithTag ("Player");
 		played = false;
 
-		fristdead = false;
+		firstDead = false;
 		GameState = GAMESTATE_MENU;
 		rd = GameObject.FindGameObjectWithTag ("Player").GetComponent<Rigidbody> ();
 
@@ -139,10 +139,10 @@ public class gameMangers : MonoBehaviour {
 		}
 
 	
-		// The continue state is re-applied every frame. fristdead makes the sound, score save and
+		// The continue state is re-applied every frame. firstDead makes the sound, score save and
 		// explosion run only once per scene.
 		if (GameState == GAMESTATE_ISPCONTINUE) {
-			if (!fristdead) {
+			if (!firstDead) {
 				//死亡音乐的播放引用
 				GetComponent<AudioSource>().Play();
 				menus.UpdateScore (score);
@@ -155,7 +155,7 @@ public class gameMangers : MonoBehaviour {
 				fristScore = score;
 			}
 			bird.gameObject.SetActive (false);
-			fristdead = true;
+			firstDead = true;
 			bird.GetComponent<Rigidbody> ().velocity = new Vector3 (0, 0, 0);
 			bird.GetComponent<Rigidbody> ().useGravity = false;
 			ContinueImage.gameObject.SetActive (true);	
@@ -189,7 +189,7 @@ public class gameMangers : MonoBehaviour {
 	}
 
 	//改变Oil值
-	public void ChangeOilVolue (float consumption = 0)
+	public void ChangeOilVolume (float consumption = 0)
 	{
 		// The argument is subtracted, so the oil pickup's -50 adds 50. The total is capped at 100,
 		// with no lower limit.

@@ -47,7 +47,7 @@ public class menu : MonoBehaviour
 				PlayerPrefs.SetFloat ("distance", totalDistance += nowScore);
 				gold = PlayerPrefs.GetFloat ("gold");
 		
-				if (back.frintEnd == 0) {
+				if (back.firstEnd == 0) {
 						if (Up.up.difficulty == 0) {
 								PlayerPrefs.SetFloat ("gold", gold += (int)(nowScore / 10));
 						} else {
@@ -78,7 +78,7 @@ public class menu : MonoBehaviour
 		{
 				// Resets the continue flag before the scene reloads, so the next run gets its
 				// continue again.
-				back.frintEnd = 0;
+				back.firstEnd = 0;
 				SceneManager.LoadScene ("Start"); //开始界面
 		}
 
@@ -86,7 +86,7 @@ public class menu : MonoBehaviour
 		//重新开始
 		public void Restart ()
 		{
-			back.frintEnd = 0;
+			back.firstEnd = 0;
 				SceneManager.LoadScene ("Main");
 		}
 		

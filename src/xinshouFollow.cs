@@ -4,7 +4,7 @@ public class xinshouFollow : MonoBehaviour
 {
     private GameObject bird;       //要跟随的鸟
     private Transform birdTransform;     //不断变化的鸟坐标
-    public static xinshouFollow foolowbrid;  //主角鸟
+    public static xinshouFollow followBird;  //主角鸟
 
     // Update is called once per frame
     void Update()

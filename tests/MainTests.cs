@@ -90,7 +90,7 @@ public class MainTests : Play
 		Assert.Equal ("金币:0", Shown ("goldText"));
 		Assert.Equal (-552.3f + 12 * 20, Find ("fillParent").transform.localPosition.y, 3);
 		Assert.NotNull (Find ("lastOil"));
-		Game.ChangeOilVolue (66.8f);
+		Game.ChangeOilVolume (66.8f);
 		PlayerPrefs.SetInt ("language", 1);
 		Run (0.02f);
 		Assert.Equal (-552.3f - 12, Find ("fillParent").transform.localPosition.y, 3);
@@ -106,7 +106,7 @@ public class MainTests : Play
 		Host.Do ("down JumpButton");
 		Assert.Equal (5, Body.velocity.y);
 		Assert.Equal (60, Game.GetOilVolume ());
-		Game.ChangeOilVolue (60);
+		Game.ChangeOilVolume (60);
 		Run (0.1f);
 		float fall = Body.velocity.y;
 		Host.Do ("down JumpButton");
@@ -132,7 +132,7 @@ public class MainTests : Play
 		Assert.True (Body.useGravity);
 		Host.Do ("down RunButton");
 		Run (0.02f);
-		Game.ChangeOilVolue (100);
+		Game.ChangeOilVolume (100);
 		Run (0.02f);
 		Assert.False (Plane.RunButton.RunButtonDown);
 		Assert.Equal (2, Body.velocity.x);
@@ -148,13 +148,13 @@ public class MainTests : Play
 		Assert.Null (Find ("oil(Clone)"));
 		Run (0.2f);
 		Assert.InRange (Find ("oil(Clone)").transform.position.x - Plane.transform.position.x, 13.5f, 20);
-		Game.ChangeOilVolue (30);
+		Game.ChangeOilVolume (30);
 		Touch (Plane.oilPrefab);
 		Assert.Equal (90, Game.GetOilVolume ());
 		Touch (Plane.oilPrefab);
 		Assert.Equal (100, Game.GetOilVolume ());
 		Assert.Single (Object.FindObjectsOfType<BoxCollider> (), c => c.tag == "Oil");
-		Game.ChangeOilVolue (100);
+		Game.ChangeOilVolume (100);
 		Run (0.02f);
 		AudioSource lack = Find ("LackMusic").GetComponent<AudioSource> ();
 		Assert.True (lack.isPlaying);
@@ -342,7 +342,7 @@ public class MainTests : Play
 		Up.up.difficulty = 1;
 		Game.menus.UpdateScore (70);
 		Assert.Equal (40, Gold);
-		back.frintEnd = 1;
+		back.firstEnd = 1;
 		Game.fristScore = 50;
 		Game.menus.UpdateScore (120);
 		Assert.Equal (50, Gold);
@@ -362,10 +362,10 @@ public class MainTests : Play
 		Assert.NotNull (Find ("SettingPanel"));
 		Host.Do ("click EndPage Quit");
 		Assert.True (Application.quitting);
-		back.frintEnd = 1;
+		back.firstEnd = 1;
 		Host.Do ("click EndPage Restart");
 		Assert.Equal ("Main", SceneManager.GetActiveScene ().name);
-		Assert.Equal (0, back.frintEnd);
+		Assert.Equal (0, back.firstEnd);
 		Assert.Equal (-38.5f, Plane.transform.position.x);
 		Assert.Equal (gameMangers.GAMESTATE_MENU, State);
 		Game.menus.Menu ();

@@ -11,7 +11,7 @@ public abstract class Play
 	{
 		Scenes.Register ();
 		PlayerPrefs.DeleteAll ();
-		back.frintEnd = 0;
+		back.firstEnd = 0;
 		Application.quitting = false;
 		Random.InitState (1);
 		SceneManager.LoadScene (scene);
