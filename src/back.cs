@@ -15,14 +15,14 @@ public class back : MonoBehaviour {
     }
     public void Wudi(int time)
     {
-        StartCoroutine(WaitAndPrint(time));
+        StartCoroutine(WudiFor(time));
     }
 
     /// <summary>
     /// Sets the invincibility flag and animation together and clears both after the wait;
     /// overlapping calls end at the first one to finish.
     /// </summary>
-    IEnumerator WaitAndPrint(float waitTime)
+    IEnumerator WudiFor(float waitTime)
     {
 		bird._instance.isWudi=true;
         player.GetComponent<Animator>().SetBool("wudi",true);
@@ -60,7 +60,7 @@ public class back : MonoBehaviour {
         player.transform.position=new Vector3(a.x,1.78f,a.z);
         player.gameObject.SetActive(true);
         player.GetComponent<Rigidbody>().velocity = new Vector3(2, 0, 0);
-        StartCoroutine(WaitAndPrint(3));
+        StartCoroutine(WudiFor(3));
 		// Gravity stays off for only 0.5 seconds, while invincibility lasts 3 seconds.
 		StartCoroutine(Wait(0.5f));
         gameMangers._instance.ChangeOilVolume(-30);

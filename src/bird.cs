@@ -109,7 +109,7 @@ public class bird : MonoBehaviour {
 	}
 	void Update () {
 		// The A key turns on invincibility and nothing here turns it off again. Only the end of
-		// WaitAndPrint or SizeChange clears it.
+		// DashFor, back's WudiFor or SizeChange clears it.
 		if (Input.GetKeyDown(KeyCode.A)) {
 			isWudi = true;
 		}
@@ -131,15 +131,15 @@ public class bird : MonoBehaviour {
 			// between 0 and 6.
 			if (times > 10) {
 				times = 0;
-				float h = transform.position.x;
-				Instantiate (oilPrefab, new Vector3 (UnityEngine.Random.Range (h+14, h+20), UnityEngine.Random.Range (0, 6), 0), Quaternion.identity);
+				float planeX = transform.position.x;
+				Instantiate (oilPrefab, new Vector3 (UnityEngine.Random.Range (planeX+14, planeX+20), UnityEngine.Random.Range (0, 6), 0), Quaternion.identity);
 			}
 			//14秒扔炸弹
 			if (bombTime >14 )
 			{
 				bombTime = 0;
-				float temp = transform.position.x;
-				Instantiate (bombPrefab, new Vector3 (UnityEngine.Random.Range (temp+14, temp+20), UnityEngine.Random.Range (0, 6), 0), Quaternion.identity);
+				float planeX = transform.position.x;
+				Instantiate (bombPrefab, new Vector3 (UnityEngine.Random.Range (planeX+14, planeX+20), UnityEngine.Random.Range (0, 6), 0), Quaternion.identity);
 			}
 
 			// While run is set, the dash timer owns gravity and velocity, so the gravity-flip
@@ -213,23 +213,23 @@ public class bird : MonoBehaviour {
 
 
 			// The roll is split into four equal bands: shrink, grow, blast, and a 3 s dash.
-			float i = UnityEngine.Random.Range (0, 1f);
+			float roll = UnityEngine.Random.Range (0, 1f);
 			//大小变化的炸弹 
-			if(i<0.25f)
+			if(roll<0.25f)
 			{
 				// An earlier SizeChange run is stopped, so it cannot reset scale and invincibility
 				// in the middle of the new one.
 				if (sizeRoutine != null) StopCoroutine (sizeRoutine);
 				sizeRoutine = StartCoroutine (SizeChange (0));
-			}else if(0.25<=i&&i<0.5){
+			}else if(0.25<=roll&&roll<0.5){
 				if (sizeRoutine != null) StopCoroutine (sizeRoutine);
 				sizeRoutine = StartCoroutine (SizeChange (1));
-			}else if(0.5<=i&&i<0.75){
+			}else if(0.5<=roll&&roll<0.75){
 				bomb ();
-			}else if(0.75<=i){
+			}else if(0.75<=roll){
 				if (dashRoutine != null) StopCoroutine (dashRoutine);
 				// Clearing run before WhosYourDaddy lets the dash restart. The earlier
-				// WaitAndPrint is stopped, so its timers cannot end the new dash early.
+				// DashFor is stopped, so its timers cannot end the new dash early.
 				run = false;
 				WhosYourDaddy ();
 			
@@ -266,24 +266,24 @@ public class bird : MonoBehaviour {
 		//循环场景中的敌人
 		print ("bomb");
 		for (int i = 0; i < bgs.Length; i++) {
-			GameObject gg = bgs [i].GetComponent<Up> ().enemy;
+			GameObject enemy = bgs [i].GetComponent<Up> ().enemy;
 
 			//如果敌人的位置跟角色的当前位置的差值再 7.37和11.83的正负
-			if (gg.activeSelf) {
+			if (enemy.activeSelf) {
 				// Only enemies between 7.37 units behind and 11.83 units ahead of the plane are
 				// hit. The single & still evaluates both comparisons.
-				if (gg.transform.position.x - transform.position.x < 11.83 & gg.transform.position.x - transform.position.x > -7.37) {
+				if (enemy.transform.position.x - transform.position.x < 11.83 & enemy.transform.position.x - transform.position.x > -7.37) {
 				
 					// Cancelling the enemy's pending invokes stops its scheduled actions before
 					// its sprite is swapped.
-					gg.GetComponent<Enemy>().CancelInvoke ();
+					enemy.GetComponent<Enemy>().CancelInvoke ();
 					//将敌人的炸弹图片更改 
-					gg.transform.GetChild (0).GetComponent<SpriteRenderer> ().sprite = breakEnemy;
+					enemy.transform.GetChild (0).GetComponent<SpriteRenderer> ().sprite = breakEnemy;
 					//把红灯隐藏
-					gg.transform.GetChild (1).gameObject.SetActive (false);
+					enemy.transform.GetChild (1).gameObject.SetActive (false);
 
 					//生成爆炸特效
-					Destroy (Instantiate (explosionParticle, gg.transform.position, Quaternion.identity), 2);
+					Destroy (Instantiate (explosionParticle, enemy.transform.position, Quaternion.identity), 2);
 				} 
 			}
 		}
@@ -317,10 +317,10 @@ public class bird : MonoBehaviour {
 		GetComponent<Rigidbody> ().useGravity = false;
 		GetComponent<Rigidbody> ().velocity = new Vector3 (8, 0, 0);
 		GetComponent<Animator> ().SetBool ("wudi", true);
-		dashRoutine = StartCoroutine(WaitAndPrint(3));
+		dashRoutine = StartCoroutine(DashFor(3));
 
 	}
-	IEnumerator WaitAndPrint(float  waitTime)
+	IEnumerator DashFor(float  waitTime)
 	{
 		RunButton.enabled = false;
 		gameMangers._instance.jumpButton.SetActive (false);

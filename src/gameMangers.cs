@@ -208,9 +208,9 @@ public class gameMangers : MonoBehaviour {
 	private void NewSlider(){
 		// Each oil cell is about 3.23 units. For example, oil 70 gives floor(21.7) - 1 = 20 cells,
 		// and the fill offset becomes -552.3 + 240.
-		int Temp = (int)Math.Floor (OilVolume * 0.31)-1;
+		int cells = (int)Math.Floor (OilVolume * 0.31)-1;
 
-		fillParent.localPosition = new Vector3 (0, -552.3f + 12f * Temp, 0);
+		fillParent.localPosition = new Vector3 (0, -552.3f + 12f * cells, 0);
 
 		if (OilVolume < 3.223f) {
 			lastOil.SetActive (false);
